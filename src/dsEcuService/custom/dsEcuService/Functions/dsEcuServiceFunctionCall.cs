@@ -20,5 +20,18 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Functions
             // Return created instances
             return instances;
         }
+        /// <summary>
+        /// Methods for user script driven instantiation of entity types.
+        /// </summary>
+        /// <param name="Handle">Code generation handle.</param>
+        /// <param name="address">Address of the call.</param>
+        /// <param name="iObjectFunction">Called function.</param>
+        /// <returns>New instance.</returns>
+        public static IObjectBase Generate(Container Handle, UInt64 address, IObjectBase iObjectFunction, Container Flags)
+        {
+            Access ObjectAccess = Handle.Get<Access>();
+            IGenerator<IObjectBase> iGenInstance = Handle.Get<IGenerator<IObjectBase>>("torneTec_EIF_SWModule_dsEcuService_FunctionCall") ?? ObjectAccess.DataAspect.GetGenerator<IObjectBase>("torneTec_EIF_SWModule_dsEcuService_FunctionCall");
+            return iGenInstance.Generate(address, iObjectFunction);
+        }
     }
 }
