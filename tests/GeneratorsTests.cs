@@ -100,6 +100,25 @@ namespace dsEcuService.Tests
             Assert.Null(function["Symbols"]);
         }
 
+        [Theory]
+        [InlineData("void_void")]
+        [InlineData("void_UInt8")]
+        [InlineData("void_UInt16")]
+        public void HandsOtherArgsToItsOwnEntityGenerator(String signature)
+        {
+            List<IObjectBase> made = Generator("torneTec_EIF_Datahandler_SWModule_dsEcuService_Function_" + signature).GenerateMultiple(2, "Fn", 0x4000UL, 1U, "void Fn()").ToList();
+
+            Assert.Equal(2, made.Count);
+            Assert.All(made.Cast<DataObject>(), function =>
+            {
+                Assert.Equal("torneTec_EIF_SWModule_dsEcuService_Function_" + signature, function.TypeName);
+                Assert.Equal("Fn", function["Name"]);
+                Assert.Equal(0x4000UL, function["Address"]);
+                Assert.Equal(1U, function["Flags"]);
+                Assert.Equal("void Fn()", function["Type"]);
+            });
+        }
+
         [Fact]
         public void MakesFunctionCalls()
         {

@@ -63,7 +63,7 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Generator
                 case 1:
                     return new List<IObjectBase> { Functions.dsEcuServiceFunctionVoidUInt8.Generate(Handle, (XmlNode)args[0], Flags, iRelSymbolsFiltered) };
                 default:
-                    return (Handle.Get<IGenerator<IObjectBase>>("torneTec_EIF_SWModule_dsEcuService_Function_void_UInt16") ?? Handle.Get<Access>().DataAspect.GetGenerator<IObjectBase>("torneTec_EIF_SWModule_dsEcuService_Function_void_UInt16")).GenerateMultiple(n, args);
+                    return (Handle.Get<IGenerator<IObjectBase>>("torneTec_EIF_SWModule_dsEcuService_Function_void_UInt8") ?? Handle.Get<Access>().DataAspect.GetGenerator<IObjectBase>("torneTec_EIF_SWModule_dsEcuService_Function_void_UInt8")).GenerateMultiple(n, args);
             }
         }
         #endregion code generation methods
