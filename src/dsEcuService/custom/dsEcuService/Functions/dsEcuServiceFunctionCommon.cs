@@ -41,12 +41,12 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Functions
         /// <returns>Collection of new instances.</returns>
         public static IObjectBase Generate(Container Handle, XmlNode XmlNode, Container Flags, string GeneratorName, IRelationAccessor iRelSymbolsFiltered)
         {
-            Dictionary<String, List<String>> XmlContent = XMLImporter.GetXMLContent(XmlNode, torneTec_EIF_SWModule_OcccurrenceType);
-            torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags OccurenceFlags = (torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags)Enum.Parse(typeof(torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags), ArrayHandler.ArrayToString(XmlContent["Flags"], ",", (s => s)));
+            Dictionary<String, List<String>> XmlContent = XMLImporter.GetXMLContent(XmlNode, torneTec_EIF_SWModule_OccurrenceType);
+            torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags OccurrenceFlags = (torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags)Enum.Parse(typeof(torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags), ArrayHandler.ArrayToString(XmlContent["Flags"], ",", (s => s)));
 
             Access ObjectAccess = Handle.Get<Access>();
 
-            IGenerator<IObjectBase> iGenInstnace = ObjectAccess.DataAspect.GetGenerator<IObjectBase>(GeneratorName);
+            IGenerator<IObjectBase> iGenInstance = ObjectAccess.DataAspect.GetGenerator<IObjectBase>(GeneratorName);
             IGenerator<IObjectBase> iGenChildren = Handle.Get<IGenerator<IObjectBase>>("torneTec_EIF_Datahandler_SWModule_Occurrence") ?? ObjectAccess.DataAspect.GetGenerator<IObjectBase>("torneTec_EIF_Datahandler_SWModule_Occurrence", Handle, Flags);
             IRelationAccessor iRelChildren = Handle.Get<IRelationAccessor>("torneTec_EIF_Datahandler_SWModule_Occurrence") ?? ObjectAccess.DataAspect.GetRelationAccessor("torneTec_EIF_Datahandler_SWModule_Occurrence", Handle);
             IRelationAccessor iRelSymbols = Handle.Get<IRelationAccessor>("torneTec_EIF_Datahandler_Symbol") ?? ObjectAccess.DataAspect.GetRelationAccessor("torneTec_EIF_Datahandler_Symbol", Handle);
@@ -75,11 +75,11 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Functions
 
             if (Symbols.Any())
             {
-                instance = iGenInstnace.Generate(XmlContent["Name"][0], address, (UInt32)OccurenceFlags, XmlContent["Type"][0], Symbols);
+                instance = iGenInstance.Generate(XmlContent["Name"][0], address, (UInt32)OccurrenceFlags, XmlContent["Type"][0], Symbols);
             }
             else
             {
-                instance = iGenInstnace.Generate(XmlContent["Name"][0], address, (UInt32)OccurenceFlags, XmlContent["Type"][0]);
+                instance = iGenInstance.Generate(XmlContent["Name"][0], address, (UInt32)OccurrenceFlags, XmlContent["Type"][0]);
             }
             // Process sub-elements, if any.
 
@@ -95,7 +95,7 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Functions
         }
         #endregion code generation methods static
 
-        private static XMLImporter.XMLImportSchema[] torneTec_EIF_SWModule_OcccurrenceType = new XMLImporter.XMLImportSchema[]
+        private static XMLImporter.XMLImportSchema[] torneTec_EIF_SWModule_OccurrenceType = new XMLImporter.XMLImportSchema[]
 		{
 			new XMLImporter.XMLImportSchema("Name", XMLImporter.XMLNodeImportType.Element),
 			new XMLImporter.XMLImportSchema("EntityGenerator", XMLImporter.XMLNodeImportType.Element, "torneTec_EIF_Datahandler_SWModule_Occurrence"),

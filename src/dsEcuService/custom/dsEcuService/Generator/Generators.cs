@@ -17,7 +17,7 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Generator
     public class Generators
     {
         #region ParameterSets
-        private static Type[][] ParemeterSetsOccurrence = new Type[][]
+        private static Type[][] ParameterSetsOccurrence = new Type[][]
 		{
 			new Type[]{ typeof(Container), typeof(Container)},
         };
