@@ -27,8 +27,6 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Functions
         /// <returns>Collection of new instances.</returns>
         public static IObjectBase Generate(Container Handle, XmlNode XmlNode, Container Flags, IRelationAccessor iRelSymbolsFiltered)
         {
-            Access ObjectAccess = Handle.Get<Access>();
-            IDataAccessor<UInt64> iDatAddress = Handle.Get<IDataAccessor<UInt64>>("Address") ?? ObjectAccess.DataAspect.GetDataAccessor<UInt64>("Address");
             return dsEcuServiceFunctionCommon.Generate(Handle, XmlNode, Flags, "torneTec_EIF_SWModule_dsEcuService_Function_void_UInt8", iRelSymbolsFiltered);
         }
         #endregion code generation methods static

@@ -51,7 +51,6 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Generator
         /// <returns>Enumerator of type IObjectBase.</returns>
         public override IEnumerable<IObjectBase> GenerateMultiple1(int n, IList args)
         {
-            List<IObjectBase> result = new List<IObjectBase>();
             // Check the arguments for their usability
 
             int parameterUsageIndex = ArgumentParser.CheckArgumentSchema(args, Usages);
