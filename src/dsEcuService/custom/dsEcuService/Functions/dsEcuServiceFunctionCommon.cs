@@ -42,7 +42,7 @@ namespace torneTec.EIF.Datahandler.Application.dsEcuService.Functions
         public static IObjectBase Generate(Container Handle, XmlNode XmlNode, Container Flags, string GeneratorName, IRelationAccessor iRelSymbolsFiltered)
         {
             Dictionary<String, List<String>> XmlContent = XMLImporter.GetXMLContent(XmlNode, torneTec_EIF_SWModule_OccurrenceType);
-            torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags OccurrenceFlags = (torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags)Enum.Parse(typeof(torneTec.EIF.Dataobject.Definitions.SWModule.Occurrence.Flags), ArrayHandler.ArrayToString(XmlContent["Flags"], ",", (s => s)));
+            Occurrence.Flags OccurrenceFlags = (Occurrence.Flags)Enum.Parse(typeof(Occurrence.Flags), ArrayHandler.ArrayToString(XmlContent["Flags"], ",", (s => s)));
 
             Access ObjectAccess = Handle.Get<Access>();
 
