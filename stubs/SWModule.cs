@@ -9,16 +9,6 @@ using System.Xml;
 using TorneTec.Hbc.Data;
 using TorneTec.Hbc.Data.Helpers.Generator;
 
-namespace torneTec.Common.Foundation.BasicDataStructureInterfaces
-{
-    /// <summary>
-    /// Placeholder: the plug-in names this namespace and uses nothing of it.
-    /// </summary>
-    internal class Placeholder
-    {
-    }
-}
-
 namespace torneTec.EIF.Dataobject.Definitions.SWModule
 {
     public class Occurrence

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using torneTec.Common.Foundation.BasicDataStructureInterfaces;
 using System.Collections.Generic;
 using System.Xml;
 using torneTec.EIF.Dataobject.Definitions.SWModule;
